@@ -202,7 +202,7 @@ namespace MyBona
         /// the book selection are not touched. Paths that hold the empty string stand for the
         /// built-in resources, as the help text says.
         /// </summary>
-        private void initialize()
+        internal void initialize()
         {
             this.rbnKomaMove1.Checked = true;
             this.chkStrictTime.Checked = true;

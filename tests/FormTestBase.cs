@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MyBona.Tests {
+	// frmMyBona を Program と同じように作り、非公開のハンドラとフィールドを名前で呼ぶ
+	public class Form : IDisposable {
+		public readonly frmMyBona F;
+
+		public Form() {
+			File.Delete(Path.Combine(Application.StartupPath, "MyBona.ini"));
+			F = new frmMyBona();
+			F.Show();
+		}
+
+		public object Call(string name, params object[] args) {
+			MethodInfo m = typeof(frmMyBona).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			return m.Invoke(F, args);
+		}
+
+		public void Click(string handler, object sender) {
+			Call(handler, sender, EventArgs.Empty);
+		}
+
+		public T Get<T>(string name) {
+			return (T)typeof(frmMyBona).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(F);
+		}
+
+		public void Set(string name, object value) {
+			typeof(frmMyBona).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(F, value);
+		}
+
+		public void Dispose() {
+			F.Close();
+			F.Dispose();
+		}
+	}
+}
