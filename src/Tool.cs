@@ -16,7 +16,7 @@ namespace MyBona
 		private const String kanjiDigits = "〇一二三四五六七八九";
 		private static readonly String[] teaiNames = {"平手","香落ち","角落ち","飛車落ち","飛香落ち","二枚落ち","四枚落ち","六枚落ち","八枚落ち","十枚落ち"};
 		private static readonly String[] teaiShort = {"平手","香落","角落","飛落","飛香","二枚","四枚","六枚","八枚","十枚"};
-		// KI2の方向語。tryDirection で順に試す
+		// KI2の方向語（numDet が読める語）
 		private static readonly String[] dirWords = {"上","引","寄","直","右","左","右上","右引","左上","左引"};
 
 		// 定跡ハッシュ用の乱数表 [駒コード, 升] と [駒台コード, 枚数]
@@ -29,7 +29,7 @@ namespace MyBona
 			ulong seed = 0x4D79426F6E614B79UL;
 			for (int k = 0; k < 48; k++)
 			{
-				for (int sq = 0; sq < 82; sq++) zobBan[k, sq] = nextRandom(ref seed);
+				for (int p = 0; p < 82; p++) zobBan[k, p] = nextRandom(ref seed);
 				for (int n = 0; n < 19; n++) zobHand[k, n] = nextRandom(ref seed);
 			}
 		}
@@ -353,6 +353,11 @@ namespace MyBona
 			foreach (String word in dirWords)
 			{
 				if (numDetSim(word, r, u) == moved) return word;
+			}
+			// numDet では選べない配置（後手の金類が右上と右寄にある時の右寄など）は表記上の語を返す
+			foreach (String word in tries)
+			{
+				if (isUnique(word, r, u, moved)) return word;
 			}
 			return String.Empty;
 		}
