@@ -451,6 +451,7 @@ namespace MyBona
 				
 				lblTesu.Text = "手数 = " + Tesu;
 				tsbFirst.Enabled = tsbPrev.Enabled = true;
+				listKifu.SelectedIndex = Tesu;
 
 				// 次局面の盤面をコピー
 				for (int i = 0; i < BANSIZE; i++) Ban[Tesu, i] = jban[i];

@@ -12,13 +12,23 @@ namespace MyBona {
 		int numDBmove;
 		int[,] aryDBmove = new int[MAXDBMOVE, 7];
 		int iDBmove;
-		KifuDBMember[][] kifuDBmember = new KifuDBMember[MAXDBMOVE][];
+		KifuDBMember[][] kifuDBmember = newKifuDBmember();
 		int[] numKifuDBmember = new int[MAXDBMOVE];
 		int[][] sortKifuDBmember = new int[MAXDBMOVE][];
 		Color colNormal = Color.LightGreen;
 		Color colKifuDB = Color.LightSkyBlue;
 		Color colBook = Color.Orange;
 
-		void tsbKifuDB_Click(object sender, EventArgs e) { }
+		// 次の手ごとの使用者(addMember は 2000 人目以降を最後の欄に上書きする)
+		static KifuDBMember[][] newKifuDBmember() {
+			KifuDBMember[][] a = new KifuDBMember[MAXDBMOVE][];
+			for (int i = 0; i < MAXDBMOVE; i++) a[i] = new KifuDBMember[2000];
+			return a;
+		}
+
+		void tsbKifuDB_Click(object sender, EventArgs e) {
+			setBookMode(false, true);
+			setKifuDBMode(!onKifuDB);
+		}
 	}
 }
