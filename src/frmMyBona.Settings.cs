@@ -65,11 +65,12 @@ namespace MyBona {
 		static void saveControls(Control parent, Dictionary<string, string> d) {
 			foreach (Control c in parent.Controls) {
 				saveControls(c, d);
+				if (c.Name == string.Empty) continue;
 				if (c is CheckBox) d[c.Name] = ((CheckBox)c).Checked.ToString();
 				else if (c is RadioButton) d[c.Name] = ((RadioButton)c).Checked.ToString();
 				else if (c is ComboBox) d[c.Name] = ((ComboBox)c).SelectedIndex.ToString();
 				else if (c is NumericUpDown) d[c.Name] = ((NumericUpDown)c).Value.ToString();
-				else if (c is TextBox || c.Name.EndsWith("Font")) d[c.Name] = c.Text;
+				else if (c is TextBox || c is Label && c.Name.EndsWith("Font")) d[c.Name] = c.Text;
 				else if (c.Name.StartsWith("btnColor")) d[c.Name] = c.BackColor.ToArgb().ToString();
 			}
 		}
@@ -84,7 +85,7 @@ namespace MyBona {
 					else if (c is RadioButton) ((RadioButton)c).Checked = bool.Parse(v);
 					else if (c is ComboBox) ((ComboBox)c).SelectedIndex = Math.Min(int.Parse(v), ((ComboBox)c).Items.Count - 1);
 					else if (c is NumericUpDown) ((NumericUpDown)c).Value = decimal.Parse(v);
-					else if (c is TextBox || c.Name.EndsWith("Font")) c.Text = v;
+					else if (c is TextBox || c is Label && c.Name.EndsWith("Font")) c.Text = v;
 					else if (c.Name.StartsWith("btnColor")) c.BackColor = Color.FromArgb(int.Parse(v));
 				} catch (Exception) {
 					// 範囲外の値は既定値のまま
@@ -102,11 +103,13 @@ namespace MyBona {
 
 		// オプションダイアログの値をプログラムに反映する
 		void takeOptions() {
-			int bookFileOld = iBookFile;
-			string bookPathOld = strBookFile[iBookFile];
-			iBookFile = FOption.rbnBookFile1.Checked ? 1 : 0;
-			strBookFile[0] = bookPath(FOption.txtBookFile0.Text);
-			strBookFile[1] = bookPath(FOption.txtBookFile1.Text);
+			int bookFile = FOption.rbnBookFile1.Checked ? 1 : 0;
+			string[] bookFiles = { bookPath(FOption.txtBookFile0.Text), bookPath(FOption.txtBookFile1.Text) };
+			// 定跡モード中に定跡ファイルが変わったら、前の定跡を閉じて(変更の保存を確かめ)新しい定跡を読む
+			bool reread = onBook && (bookFile != iBookFile || bookFiles[bookFile] != strBookFile[iBookFile]);
+			if (reread) setBookMode(false, true);
+			iBookFile = bookFile;
+			strBookFile = bookFiles;
 			MaxHash = int.Parse(FOption.cboMaxHash.Text);
 			maxKifuDBmember = (int)FOption.nudMaxKifuDBmember.Value;
 			imgKoma = loadImage(FOption.txtKomaPath.Text, pnlKoma.BackgroundImage);
@@ -118,11 +121,7 @@ namespace MyBona {
 			if (font.Length == 2 && float.TryParse(font[1], out size)) lblTimerS.Font = lblTimerG.Font = new Font(font[0], size);
 			setPlayers();
 			if (listKifu.Items.Count > 0) setKifuList();
-			// 定跡モード中に定跡ファイルが変わったら読み直す
-			if (onBook && (iBookFile != bookFileOld || strBookFile[iBookFile] != bookPathOld)) {
-				if (readBook(iBookFile)) calcBook();
-				else setBookMode(false, true);
-			}
+			if (reread) setBookMode(true, false);
 			frmMyBona_Resize(this, EventArgs.Empty);
 		}
 
@@ -141,7 +140,14 @@ namespace MyBona {
 			}
 		}
 
-		void mnuEngine_Click(object sender, EventArgs e) { }
+		// ツール > エンジン管理: OK で一覧を置き換える
+		void mnuEngine_Click(object sender, EventArgs e) {
+			using (frmEngine dlg = new frmEngine(engines)) {
+				if (dlg.ShowDialog(this) != DialogResult.OK) return;
+				engines = dlg.getEngines();
+				setPlayers();
+			}
+		}
 
 		// 対局者の一覧: 人間(あなたの名前)と登録されたエンジン
 		void setPlayers() {
