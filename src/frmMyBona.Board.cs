@@ -109,10 +109,10 @@ namespace MyBona {
 
 		void frmMyBona_Resize(object sender, EventArgs e) {
 			if (WindowState == FormWindowState.Minimized) return;
-			pnlControl.Left = ClientSize.Width - pnlControl.Width - 4;
 			picDraw.Size = new Size(ClientSize.Width, ClientSize.Height - picDraw.Top);
-			int w = pnlControl.Visible ? pnlControl.Left : ClientSize.Width;
 			int h = picDraw.Height - (statusStrip.Visible ? statusStrip.Height : 0);
+			pnlControl.Bounds = new Rectangle(ClientSize.Width - pnlControl.Width - 4, pnlControl.Top, pnlControl.Width, picDraw.Top + h - pnlControl.Top);
+			int w = pnlControl.Visible ? pnlControl.Left : ClientSize.Width;
 			banTop = menuStrip.Height + 6;
 			// 横は 駒台 + 盤 + 駒台 (駒台の幅は 3 マス) が収まる大きさ
 			banWidth = banHeight = Math.Max(Math.Min(h - banTop - 6, (w - 4) * 3 / 5), 100);
