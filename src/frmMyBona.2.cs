@@ -555,7 +555,7 @@ namespace MyBona
             int freq = (int)dlg.nudFreq.Value;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                isBookModified = (int)dlg.nudFreq.Value == freq ? false : true;
+                if ((int)dlg.nudFreq.Value != freq)  { isBookModified = true; }
                 // Setting a frequency of 0 deletes the move instead of storing it.
                 if (dlg.nudFreq.Value == 0)  { delBookDB(iDBmove); }
                 else

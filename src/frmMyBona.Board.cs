@@ -185,7 +185,7 @@ namespace MyBona {
 			for (int suji = 1; suji <= 9; suji++) {
 				for (int dan = 1; dan <= 9; dan++) {
 					int koma = Ban[Tesu, (suji - 1) * 9 + dan];
-					if (koma > 0) g.DrawImage(imgKoma, new RectangleF(x1 + (9 - suji) * cw, y1 + (dan - 1) * ch, cw, ch), komaCell(imgKoma, koma), GraphicsUnit.Pixel);
+					if (koma > 0 && !dragged(suji, dan)) g.DrawImage(imgKoma, new RectangleF(x1 + (9 - suji) * cw, y1 + (dan - 1) * ch, cw, ch), komaCell(imgKoma, koma), GraphicsUnit.Pixel);
 				}
 			}
 			// 駒台: 先手は盤の右下、後手は盤の左上、それぞれ 2 列 × 4 段
@@ -209,6 +209,7 @@ namespace MyBona {
 					if (n > 1) g.DrawString(n.ToString(), Font, Brushes.Black, side == 0 ? x + dw : x - Font.Height, y + dh / 2);
 				}
 			}
+			drawMoving(g, x1, y1, cw, ch);
 			g.ResetTransform();
 			if (onKifuDB) drawKifuDB(g);
 			if (onBook) drawBookDB(g);
