@@ -145,6 +145,8 @@ namespace MyBona {
 				using (Promote dlg = new Promote()) {
 					PointF c = view(cellCentre(to));
 					dlg.Location = picDraw.PointToScreen(new Point((int)c.X, (int)c.Y));
+					// Mono では枠の高さの分だけ窓が低くなり「不成」が隠れるので、高さを確保する
+					dlg.MinimumSize = new Size(0, dlg.Height + SystemInformation.CaptionHeight);
 					movePromote = dlg.ShowDialog(this) == DialogResult.Yes ? 1 : 0;
 				}
 			}
