@@ -17,11 +17,12 @@ namespace MyBona
         {
             Cursor = Cursors.WaitCursor;
 
-            StreamReader sr1 = new StreamReader(path, System.Text.Encoding.Default);
+            StreamReader sr1 = null;
 
             // 定跡ファイル
             try
             {
+                sr1 = new StreamReader(path, System.Text.Encoding.Default);
                 // 1行目はヘッダ
                 string line1 = sr1.ReadLine();
                 if (!line1.StartsWith("#YANEURAOU"))  { throw new Exception("やねうら大定跡ではありません。"); }
