@@ -165,7 +165,7 @@ namespace MyBona {
 
 		// 人間が盤上で指してよいか(対局中は人間の手番だけ)
 		bool humanTurn() {
-			return !busy || playing && Tesu == KifuTesu && player[turn()] == 0;
+			return !busy || (playing && Tesu == KifuTesu && player[turn()] == 0);
 		}
 
 		// 盤上で手が指されたあと(駒音、時計、次の手番)
@@ -330,7 +330,7 @@ namespace MyBona {
 			int ply = thinkPly[who];
 			int.TryParse(score, out lastScore[who]);
 			lastPv[who] = pvText(w, i + 1, ply);
-			scores[ply] = lastScore[who];
+			if (who < 2 || analysisPly >= 0) scores[ply] = lastScore[who];
 			picScore.Invalidate();
 			long r;
 			if (who < 2) {
@@ -494,10 +494,13 @@ namespace MyBona {
 			contGame = 1;
 			contTotal = (int)FOption.nudContGame.Value;
 			contWins = new int[2];
-			if (!startGame(false)) {
-				contGame = 0;
-				setControls();
-			}
+			contStart();
+		}
+
+		void contStart() {
+			if (startGame(false)) return;
+			contGame = 0;
+			setControls();
 		}
 
 		// 連続対局の 1 局の結果を書き、次の局へ(winSide: 勝った側、-1 は中断)。終われば勝ち数を書く
@@ -506,7 +509,7 @@ namespace MyBona {
 			if (winSide >= 0) contWins[(winSide == 0) == (contGame % 2 == 1) ? 0 : 1]++;
 			if (contGame < contTotal) {
 				contGame++;
-				BeginInvoke((Action)(() => startGame(false)));
+				BeginInvoke((Action)contStart);
 				return;
 			}
 			string totals = cboSente.SelectedItem + " " + contWins[0] + "勝," + cboGote.SelectedItem + " " + contWins[1] + "勝";
@@ -550,8 +553,10 @@ namespace MyBona {
 		// ログ・連続対局結果・棋譜解析結果をテキストファイルの既定のプログラムで開く
 		void cmdReadText(object sender, EventArgs e) {
 			string path = sender == mnuLog ? logPath : sender == mnuContLog ? contPath : analysisPath;
-			if (File.Exists(path)) Process.Start(path);
-			else MessageBox.Show(path + " はまだありません。", "ファイルを開く");
+			if (!File.Exists(path)) MessageBox.Show(path + " はまだありません。", "ファイルを開く");
+			// Mono の ShellExecute は実行できないファイルを xdg-open に渡さないので、Unix では xdg-open で開く
+			else if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + path + "\"");
+			else Process.Start(path);
 		}
 	}
 }
