@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Media;
 using System.Text;
 using System.Threading.Tasks;
@@ -14,14 +15,16 @@ namespace MyBona {
 		// エンジンのプロセス(0 先手、1 後手、2 ヒント・棋譜解析)と考えている局面の手数(-1 は思考中でない)
 		Process[] eng = new Process[3];
 		int[] thinkPly = { -1, -1, -1 };
-		// エンジンごとの最新の評価値と読み筋、対局者ごとの NPS の合計と回数
+		// エンジンごとの最新の評価値と読み筋(CSA の指し手)、対局者ごとの NPS の合計と回数
 		int[] lastScore = new int[3];
-		string[] lastPv = new string[3];
+		string[][] lastPv = new string[3][];
 		long[] npsSum = new long[2];
 		int[] npsCount = new int[2];
-		// 各手数の評価値(先手有利が正)と最新の読み手順(表示した文字列)
+		// 各手数の評価値(先手有利が正)、最新の読み手順(表示した文字列)とその手数、指し手表現で作り直す関数
 		int?[] scores = new int?[MAXTESU + 1];
 		string tejun = string.Empty;
+		int tejunPly;
+		Func<string> tejunText;
 		frmTejun FTejun;
 		// 対局中か、対局者(cboSente/cboGote の番号、0 は人間)、この手の秒数と対局者ごとの消費時間
 		bool playing;
@@ -268,39 +271,18 @@ namespace MyBona {
 			File.AppendAllText(logPath, DateTime.Now.ToString("HH:mm:ss ") + who + dir + line + Environment.NewLine);
 		}
 
-		// 開始局面の P1..P9 と持ち駒の行
-		string csaStart() {
-			StringBuilder sb = new StringBuilder();
-			for (int dan = 1; dan <= 9; dan++) {
-				sb.Append("P" + dan);
-				for (int suji = 9; suji >= 1; suji--) {
-					int koma = Ban[0, (suji - 1) * 9 + dan];
-					sb.Append(koma == 0 ? " * " : (koma < 32 ? "+" : "-") + Tool.koma2Str(koma, false));
-				}
-				sb.Append("\r\n");
-			}
-			for (int s = 0; s < 2; s++) {
-				sb.Append(s == 0 ? "P+" : "P-");
-				for (int type = 7; type >= 1; type--) {
-					for (int n = 0; n < Hand[0, s, type - 1]; n++) sb.Append("00" + Tool.koma2Str(type, false));
-				}
-				sb.Append("\r\n");
-			}
-			return sb.ToString();
-		}
-
 		// エンジン who に ply 手目までの棋譜を読ませて考えさせる
 		void think(int who, int ply) {
 			string path = Path.Combine(Application.StartupPath, "MyBona" + who + ".csa");
 			string[] header = new string[14];
 			for (int i = 0; i < header.Length; i++) header[i] = string.Empty;
-			header[13] = csaStart();
+			header[13] = boardText("CSA", 0);
 			// 手番の行は 1 手目の側(指し手のない棋譜でも正しく)
 			Kifu[0, 0] = Sente0 ? 0 : 1;
 			KifuFile.WriteKifu(path, "CSA", ply, Kifu, header, string.Empty);
 			thinkPly[who] = ply;
 			lastScore[who] = 0;
-			lastPv[who] = string.Empty;
+			lastPv[who] = new string[0];
 			int n;
 			if (who < 2) send(who, "book " + (!int.TryParse(sideCtl("cboBook", who).Text, out n) || ply < n ? "on" : "off"));
 			send(who, "read " + path);
@@ -329,7 +311,7 @@ namespace MyBona {
 			}
 			int ply = thinkPly[who];
 			int.TryParse(score, out lastScore[who]);
-			lastPv[who] = pvText(w, i + 1, ply);
+			string[] pv = lastPv[who] = w.Skip(i + 1).ToArray();
 			if (who < 2 || analysisPly >= 0) scores[ply] = lastScore[who];
 			picScore.Invalidate();
 			long r;
@@ -344,16 +326,23 @@ namespace MyBona {
 					tabPanel1.Controls["txtAve" + who].Text = (npsSum[who] / npsCount[who]).ToString();
 				}
 			}
-			showTejun(ply, (who < 2 ? "" : analysisPly >= 0 ? "解析 " : "ヒント ") + "評価値 " + lastScore[who] + " " + lastPv[who]);
+			string head = (who < 2 ? "" : analysisPly >= 0 ? "解析 " : "ヒント ") + "評価値 " + score + " ";
+			showTejun(ply, () => head + pvText(pv, 0, ply));
 		}
 
 		// 読み手順をステータスバーと読み手順ウィンドウに出す
-		void showTejun(int ply, string text) {
-			tejun = (ply + 1) + "手目 " + text;
-			tssInfo.Text = tejun;
+		void showTejun(int ply, Func<string> text) {
+			tejunPly = ply;
+			tejunText = text;
+			rewriteTejun();
 			ListBox list = tejunForm().lstTejun;
 			list.Items.Add(tejun);
 			list.TopIndex = list.Items.Count - 1;
+		}
+
+		// 最新の読み手順を今の指し手表現で出し直す
+		void rewriteTejun() {
+			if (tejunText != null) tssInfo.Text = tejun = (tejunPly + 1) + "手目 " + tejunText();
 		}
 
 		// CSA の指し手 "+7776FU" を ban の上の手 {側, 移動元筋, 段, 移動先筋, 段, 指した後の駒, 成り} にする
@@ -398,7 +387,9 @@ namespace MyBona {
 				if (analysisPly >= 0) analysed(m, ply);
 				else {
 					quitEngine(2);
-					showTejun(ply, "ヒント " + answerText(m, ply) + " 評価値 " + lastScore[2] + " " + lastPv[2]);
+					string head = "ヒント " + answerText(m, ply) + " 評価値 " + lastScore[2] + " ";
+					string[] pv = lastPv[2];
+					showTejun(ply, () => head + pvText(pv, 0, ply));
 				}
 				return;
 			}
@@ -533,7 +524,7 @@ namespace MyBona {
 		// 1 手分の解析結果(手数, 棋譜の手, エンジンの手, 評価値, 読み筋)を書き、次の手数へ
 		void analysed(string m, int ply) {
 			string move = ply < KifuTesu ? kifuLine(ply).Substring(5) : string.Empty;
-			File.AppendAllText(analysisPath, ply + "," + move + "," + answerText(m, ply) + "," + lastScore[2] + "," + lastPv[2] + Environment.NewLine, Encoding.UTF8);
+			File.AppendAllText(analysisPath, ply + "," + move + "," + answerText(m, ply) + "," + lastScore[2] + "," + pvText(lastPv[2], 0, ply) + Environment.NewLine, Encoding.UTF8);
 			scores[ply] = lastScore[2];
 			picScore.Invalidate();
 			if (++analysisPly > KifuTesu) endAnalysis();

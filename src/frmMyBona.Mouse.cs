@@ -69,6 +69,7 @@ namespace MyBona {
 			}
 			if (n >= 0) {
 				nextDBmove(e.X, e.Y, onKifuDB ? 1 : 2);
+				afterMove();
 				return;
 			}
 			int pos = posAt(view(e.Location));
@@ -131,11 +132,7 @@ namespace MyBona {
 			toDan = (to - 1) % 9 + 1;
 			movePromote = 0;
 			if (fromSuji == 0) return Ban[Tesu, to] == 0;
-			int[] board = new int[121];
-			for (int suji = 0; suji <= 10; suji++) {
-				for (int dan = 0; dan <= 10; dan++) board[suji * 11 + dan] = 1 <= suji && suji <= 9 && 1 <= dan && dan <= 9 ? Ban[Tesu, (suji - 1) * 9 + dan] : 48;
-			}
-			if (!Tool.canMoveJump(moveKoma, fromSuji * 11 + fromDan, toSuji * 11 + toDan, board)) return false;
+			if (!Tool.canMoveJump(moveKoma, fromSuji * 11 + fromDan, toSuji * 11 + toDan, board11(getBan(Tesu)))) return false;
 			// 段は指す側から数える。行き所のない駒は成り、敵陣に入る・出る手は尋ねる
 			int t = moveKoma & 15;
 			int fd = moveKoma > 32 ? 10 - fromDan : fromDan;

@@ -15,14 +15,19 @@ namespace MyBona {
 			case 0:
 				return (side == 0 ? "+" : "-") + fromSuji + fromDan + toSuji + toDan + Tool.koma2Str(koma, false);
 			case 2:
-				int[] board = new int[121];
-				for (int suji = 0; suji <= 10; suji++) {
-					for (int dan = 0; dan <= 10; dan++) board[suji * 11 + dan] = 1 <= suji && suji <= 9 && 1 <= dan && dan <= 9 ? ban[(suji - 1) * 9 + dan] : 48;
-				}
-				return (side == 0 ? "▲" : "△") + Tool.Te2KI2Str(fromSuji, fromDan, toSuji, toDan, koma, promote, prevSuji, prevDan, board);
+				return (side == 0 ? "▲" : "△") + Tool.Te2KI2Str(fromSuji, fromDan, toSuji, toDan, koma, promote, prevSuji, prevDan, board11(ban));
 			default:
 				return (side == 0 ? "▲" : "△") + Tool.Te2KIFStr(fromSuji, fromDan, toSuji, toDan, koma, promote, prevSuji, prevDan);
 			}
+		}
+
+		// 11 × 11 の盤(添字 筋 * 11 + 段、外枠は 48)
+		static int[] board11(int[] ban) {
+			int[] board = new int[121];
+			for (int suji = 0; suji <= 10; suji++) {
+				for (int dan = 0; dan <= 10; dan++) board[suji * 11 + dan] = 1 <= suji && suji <= 9 && 1 <= dan && dan <= 9 ? ban[(suji - 1) * 9 + dan] : 48;
+			}
+			return board;
 		}
 
 		// 棋譜リストの k 手目の行

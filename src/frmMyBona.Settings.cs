@@ -121,6 +121,7 @@ namespace MyBona {
 			if (font.Length == 2 && float.TryParse(font[1], out size)) lblTimerS.Font = lblTimerG.Font = new Font(font[0], size);
 			setPlayers();
 			if (listKifu.Items.Count > 0) setKifuList();
+			rewriteTejun();
 			if (reread) setBookMode(true, false);
 			frmMyBona_Resize(this, EventArgs.Empty);
 		}
