@@ -24,6 +24,10 @@ namespace MyBona {
 		void frmMyBona_Load(object sender, EventArgs e) {
 			FOption = new frmOption();
 			FOption.initialize();
+			if (Type.GetType("Mono.Runtime") != null) {
+				alignNumbersLeft(this);
+				alignNumbersLeft(FOption);
+			}
 			Dictionary<string, string> d = new Dictionary<string, string>();
 			if (File.Exists(settingsPath)) {
 				foreach (string line in File.ReadAllLines(settingsPath, Encoding.UTF8)) {
@@ -58,6 +62,14 @@ namespace MyBona {
 				File.WriteAllLines(settingsPath, lines.ToArray(), Encoding.UTF8);
 			} catch (Exception ex) {
 				MessageBox.Show(ex.Message, "設定の保存");
+			}
+		}
+
+		// Mono の NumericUpDown は右寄せだと数字が表示されないので左寄せにする
+		static void alignNumbersLeft(Control parent) {
+			foreach (Control c in parent.Controls) {
+				alignNumbersLeft(c);
+				if (c is NumericUpDown) ((NumericUpDown)c).TextAlign = HorizontalAlignment.Left;
 			}
 		}
 
