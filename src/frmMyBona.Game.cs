@@ -87,7 +87,7 @@ namespace MyBona {
 			for (int s = 0; s < 2; s++) {
 				if (player[s] > 0 && !engineExists(player[s] - 1)) return false;
 			}
-			setTesu(resume ? Tesu : 0);
+			if (!resume) Tesu = 0;
 			KifuTesu = Tesu;
 			tailor = string.Empty;
 			while (listKifu.Items.Count > Tesu + 1) listKifu.Items.RemoveAt(Tesu + 1);
