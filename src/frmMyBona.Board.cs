@@ -64,6 +64,8 @@ namespace MyBona {
 		void newKifu(int[] ban, int[] dai, bool sente0) {
 			setPosition(0, ban, dai);
 			Sente0 = sente0;
+			// 1 手目の側: 指し手のない棋譜の CSA/KIF でも開始局面の手番を書けるように
+			Kifu[0, 0] = sente0 ? 0 : 1;
 			Tesu = KifuTesu = 0;
 			tailor = string.Empty;
 			listKifu.Items.Clear();

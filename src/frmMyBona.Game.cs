@@ -277,8 +277,6 @@ namespace MyBona {
 			string[] header = new string[14];
 			for (int i = 0; i < header.Length; i++) header[i] = string.Empty;
 			header[13] = boardText("CSA", 0);
-			// 手番の行は 1 手目の側(指し手のない棋譜でも正しく)
-			Kifu[0, 0] = Sente0 ? 0 : 1;
 			KifuFile.WriteKifu(path, "CSA", ply, Kifu, header, string.Empty);
 			thinkPly[who] = ply;
 			lastScore[who] = 0;

@@ -162,8 +162,6 @@ namespace MyBona {
 			if (fmt == "CSA") header[12] = initial && Teai == 0 ? "PI" : string.Empty;
 			else header[12] = initial ? teaiNames[Teai] : string.Empty;
 			if (!initial || fmt == "CSA" && Teai > 0) header[13] = boardText(fmt, 0);
-			// 指し手がなくても開始局面の手番を書く
-			Kifu[0, 0] = Sente0 ? 0 : 1;
 			return header;
 		}
 
