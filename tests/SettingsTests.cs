@@ -95,6 +95,7 @@ namespace MyBona.Tests {
 		public void OptionDialogTakesOnOkAndRestoresOnCancel() {
 			using (Form f = new Form()) {
 				f.Call("playMove", 7, 7, 7, 6, 17, 0);
+				f.Call("playMove", 3, 3, 3, 4, 33, 0);
 				frmOption o = f.Get<frmOption>("FOption");
 				whenShown<frmOption>(d => {
 					d.cboMoveStr.SelectedIndex = 0;
@@ -102,7 +103,9 @@ namespace MyBona.Tests {
 					d.DialogResult = DialogResult.OK;
 				});
 				f.Click("mnuOption_Click", null);
-				Assert.Equal("   1 +7776FU", f.F.listKifu.Items[1]);
+				Assert.Equal("   2 -3334FU", f.F.listKifu.Items[2]);
+				Assert.Equal(2, f.Get<int>("Tesu"));
+				Assert.Equal(2, f.F.listKifu.SelectedIndex);
 				Assert.Equal("花子", f.F.cboGote.Items[0]);
 				whenShown<frmOption>(d => {
 					d.cboMoveStr.SelectedIndex = 2;
