@@ -68,6 +68,10 @@ namespace MyBona {
 			Kifu[0, 0] = sente0 ? 0 : 1;
 			Tesu = KifuTesu = 0;
 			tailor = string.Empty;
+			// 前の棋譜の評価値と棋譜情報は持ち越さない
+			Array.Clear(scores, 0, scores.Length);
+			picScore.Invalidate();
+			for (int i = 0; i <= 10; i++) Controls.Find("txtKifu" + i, true)[0].Text = string.Empty;
 			listKifu.Items.Clear();
 			listKifu.Items.Add("==開始局面(" + cboTeai.Items[Teai] + ")==");
 			setTesu(0);

@@ -43,6 +43,11 @@ namespace MyBona.Tests {
 					Assert.Equal("投了", f.Get<string>("tailor"));
 				}
 				File.Delete(path);
+				// 新しい棋譜は前の棋譜情報と評価値を持ち越さない
+				f.Get<int?[]>("scores")[5] = 300;
+				f.F.cboTeai.SelectedIndex = 1;
+				Assert.Equal("", f.F.txtKifu0.Text);
+				Assert.Null(f.Get<int?[]>("scores")[5]);
 			}
 		}
 
