@@ -39,12 +39,10 @@ namespace MyBona {
 		// 棋譜リストを作り直す(指し手表現の変更、棋譜の読み込み)
 		void setKifuList() {
 			// 行は置き換える(消すと選択が動いて手数が変わる)
-			int tesu = Tesu;
 			for (int k = 0; k < KifuTesu; k++) {
 				if (k + 1 < listKifu.Items.Count) listKifu.Items[k + 1] = kifuLine(k);
 				else listKifu.Items.Add(kifuLine(k));
 			}
-			setTesu(tesu);
 		}
 
 		// tesu 手目に指し手を記録し、その後の棋譜を消す
