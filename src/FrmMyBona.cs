@@ -31,6 +31,8 @@ namespace MyBona
 		}
 
 		bool readKifuDB() {
+			BinaryReader br = null;
+			StreamReader sr = null;
 			try {
 				string path_bin = Application.StartupPath + Path.DirectorySeparatorChar + "2chkifu.bin";
 				string path_hdr = Application.StartupPath + Path.DirectorySeparatorChar + "2chkifu.hdr";
@@ -38,7 +40,7 @@ namespace MyBona
 				if (!File.Exists(path_bin)) throw new Exception("ファイル " + path_bin + " がありません。");
 				if (!File.Exists(path_hdr)) throw new Exception("ファイル " + path_hdr + " がありません。");
 				
-				BinaryReader br = new BinaryReader(new FileStream(path_bin, FileMode.Open));
+				br = new BinaryReader(new FileStream(path_bin, FileMode.Open, FileAccess.Read));
 				int ver1 = br.ReadInt32();
 				numKifuDB = br.ReadInt32();
 				aryKifuDB = new byte[numKifuDB][];
@@ -52,7 +54,7 @@ namespace MyBona
 				}
 				br.Close();
 				
-				StreamReader sr = new StreamReader(path_hdr, Encoding.Default);
+				sr = new StreamReader(path_hdr, Encoding.Default);
 				string[] ss = sr.ReadLine().Split(',');
 				// The first header line holds the version and game count, and they must match the
 				// binary file, or the records of the two files would be paired wrongly.
@@ -93,6 +95,9 @@ namespace MyBona
 			} catch (Exception e) {
 				MessageBox.Show(e.Message, "readKifuDB");
 				return false;
+			} finally {
+				if (br != null) br.Close();
+				if (sr != null) sr.Close();
 			}
 			return true;
 		}
@@ -345,6 +350,8 @@ namespace MyBona
 				// 矢の頭のサイズを決める
 				float size = (float)(0.4 * wswidth * (5 + idx2 / 2) / (double)10);
 				drawArrow(g, arrow, brush, sx1, sy1, sx2, sy2, size);
+				arrow.Dispose();
+				brush.Dispose();
 				// 数字を描く
 				string nums = num.ToString();
 				float sx = (float)(xnum - nums.Length * (this.Font.Height / 3.5));
@@ -379,6 +386,7 @@ namespace MyBona
 			if (nClicks == 1) {      // 定跡修正中に beginMove が押されてるかチェック
 				Pen arrow = new Pen(colBook);
 				g.DrawLine(arrow, X_old - Xoff, Y_old - Yoff, Xdrag, Ydrag);
+				arrow.Dispose();
 			}
 		}
 
@@ -496,12 +504,10 @@ namespace MyBona
 				}
 			}
 			
-			int ws = toolTip.AutoPopDelay;
-			// The pop-up time is raised only while the long player list is set, then restored for
-			// other tool tips.
-			toolTip.AutoPopDelay = 30000;
+			// The pop-up time is raised only while the long player list is set, and set back to
+			// the designer's 5000 for other tool tips when the list is cleared.
+			toolTip.AutoPopDelay = wss == "" ? 5000 : 30000;
 			toolTip.SetToolTip(this.picDraw, wss);
-			toolTip.AutoPopDelay = ws;
 		}
 		
 		// クリップボードにコピー（棋譜データベース）

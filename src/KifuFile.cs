@@ -132,6 +132,34 @@ namespace MyBona
 				{
 					result += "%ILLEGAL_MOVE\r\n";
 				}
+				else if (tailor =="時間切れ")
+				{
+					result += "%TIME_UP\r\n";
+				}
+				else if (tailor =="勝ち")
+				{
+					result += "%KACHI\r\n";
+				}
+				else if (tailor =="引き分け")
+				{
+					result += "%HIKIWAKE\r\n";
+				}
+				else if (tailor =="詰み")
+				{
+					result += "%TSUMI\r\n";
+				}
+				else if (tailor =="不詰")
+				{
+					result += "%FUZUMI\r\n";
+				}
+				else if (tailor =="待った")
+				{
+					result += "%MATTA\r\n";
+				}
+				else if (tailor =="エラー")
+				{
+					result += "%ERROR\r\n";
+				}
 			}
 			catch (Exception ex)
 			{
@@ -550,7 +578,7 @@ namespace MyBona
 						else if (column==1) 
 						{
 							String move = tokens[t];
-							if (move=="投了" || move=="中断" || move=="千日手" || move=="持将棋" || move=="反則勝ち" || move=="反則負け" || move=="詰み") 
+							if (move=="投了" || move=="中断" || move=="千日手" || move=="持将棋" || move=="反則勝ち" || move=="反則負け" || move=="詰み" || move=="時間切れ" || move=="勝ち" || move=="引き分け" || move=="待った" || move=="不詰" || move=="エラー") 
 							{
 								tailor = move;
 								return;
@@ -699,10 +727,10 @@ namespace MyBona
 					}
 
 				}
-				if (tailor=="投了") 
+				if (tailor=="投了" || tailor=="時間切れ" || tailor=="詰み" || tailor=="反則負け") 
 				{
-					// For 投了 the winner is the side that made the last move. This needs tesu ≥ 1.
-					result = result + "まで"+tesu+"手で"+(kifu[tesu-1,0]==0?"先手":"後手")+"の勝ち\r\n";
+					// For these endings the winner is the side that made the last move. This needs tesu ≥ 1.
+					result = result + "まで"+tesu+"手で"+(tailor=="時間切れ"?"時間切れにより":"")+(kifu[tesu-1,0]==0?"先手":"後手")+(tailor=="反則負け"?"の反則勝ち":"の勝ち")+"\r\n";
 				}
 				else if (tailor =="中断" || tailor =="千日手" || tailor =="持将棋") 
 				{

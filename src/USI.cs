@@ -207,21 +207,21 @@ namespace MyBona {
                     } else if (k == 2) {
                         if (str[i] != "-") {
                             char[] ch = str[i].ToCharArray();
-                            int n = 1;
+                            int n = 0;
                             for (int j = 0; j < ch.Length; j++) {
                                 char c = ch[j];
-                                // Only digits 2 to 9 act as counts, since a single piece has no
-                                // count. The count applies to the next letter and then resets to
-                                // 1.
-                                if ('1' < c && c <= '9') {
-                                    int.TryParse(c.ToString(), out n);
+                                // Digits make up a count of one or more digits, such as 10 for
+                                // ten pawns; a letter without one is a single piece. The count
+                                // applies to the next letter and then resets.
+                                if ('0' <= c && c <= '9') {
+                                    n = 10 * n + (c - '0');
                                     continue;
                                 } else {
                                     int piece = USI.strUSI2piece(str[i].Substring(j, 1));
                                     // dai is indexed by piece code, so it needs room for codes up
                                     // to 47.
-                                    dai[piece] += n;
-                                    n = 1;
+                                    dai[piece] += n == 0 ? 1 : n;
+                                    n = 0;
                                 }
                             }
                         }

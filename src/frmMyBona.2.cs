@@ -82,8 +82,8 @@ namespace MyBona
                             }
                         }
 
-                        // キー更新
-                        ikey++;
+                        // キー更新(指し手のなかった局面の枠は次の局面が使う)
+                        if (ikey < 0 || im > 0) { ikey++; }
                         im = 0;
                         sfen = line2.Substring("sfen ".Length).Trim();
                     }
@@ -581,6 +581,7 @@ namespace MyBona
                 calcBook();
                 reDrawAll();
             }
+            dlg.Dispose();
         }
 
         private void mnuDelJoseki_Click(object sender, EventArgs e)

@@ -47,9 +47,9 @@ namespace MyBona {
         }
 
         private void frmSearch_FormClosing(object sender, FormClosingEventArgs e) {
-            // Closing is cancelled so the loaded database is not reloaded the next time the form
-            // is shown.
-            e.Cancel = true;
+            // Closing by the user is cancelled so the loaded database is not reloaded the next
+            // time the form is shown; an application exit or shutdown is let through.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             dTbl.Rows.Clear();
             this.Hide();
         }
@@ -196,6 +196,7 @@ namespace MyBona {
             bool flag;
 
             this.Cursor = Cursors.WaitCursor;
+            btnExec.Enabled = btnClose.Enabled = false;
             try {
                 //データが入力されているかをチェック
                 int count=0;
@@ -235,15 +236,17 @@ namespace MyBona {
                 String name2 = txtName2.Text.Trim();
                 for( int k = 0; k < NKifu; k++ ) {
                     // The UI is pumped every 3000 games so the window and progress bar stay
-                    // responsive during the scan. A click during this time can re-enter handlers.
+                    // responsive during the scan. A click during this time can re-enter handlers,
+                    // so the search and close buttons are disabled meanwhile.
                     if( k % 3000 == 0 ) {
                         Application.DoEvents();
                     }
                     //年度
                     int year = 0;
                     // The first four characters of the date field are taken as the year. A field
-                    // that does not parse leaves year at 0, so that game fails any year range.
-                    int.TryParse(KifuInfo[k, 6].Substring(0, 4), out year);
+                    // that is too short or does not parse leaves year at 0, so that game fails any
+                    // year range.
+                    int.TryParse(KifuInfo[k, 6].PadRight(4).Substring(0, 4), out year);
                     if( year < startYear || year > endYear ) {
                         continue;
                     }
@@ -415,6 +418,7 @@ namespace MyBona {
             } catch(Exception e2) {
                 MessageBox.Show(e2.Message, this.Text);
             }
+            btnExec.Enabled = btnClose.Enabled = true;
             this.Cursor = Cursors.Default;
         }
 

@@ -75,10 +75,12 @@ namespace MyBona.Tests {
 		[Fact]
 		public void ShowsAndFollowsYaneuraouBook() {
 			string path = Path.GetTempFileName();
-			File.WriteAllText(path, "#YANEURAOU-DB2016 1.00\nsfen lnsgkgsnl/1r5b1/ppppppppp/9/9/9/PPPPPPPPP/1B5R1/LNSGKGSNL b - 1\n7g7f 3c3d 50 32 1\n2g2f 8c8d 30 16 1\n");
+			// 指し手のない局面の次に平手の局面
+			File.WriteAllText(path, "#YANEURAOU-DB2016 1.00\nsfen lnsgkgsnl/1r5b1/ppppppppp/9/9/2P6/PP1PPPPPP/1B5R1/LNSGKGSNL w - 2\nsfen lnsgkgsnl/1r5b1/ppppppppp/9/9/9/PPPPPPPPP/1B5R1/LNSGKGSNL b - 1\n7g7f 3c3d 50 32 1\n2g2f 8c8d 30 16 1\n");
 			try {
 				using (Form f = open(1, path)) {
 					int[,] a = f.Get<int[,]>("aryDBmove");
+					Assert.Empty(f.Messages);
 					Assert.Equal(2, f.Get<int>("numDBmove"));
 					Assert.Equal(new[] { 61, 60, 50, 16, 15, 30 }, new[] { a[0, 0], a[0, 1], a[0, 2], a[1, 0], a[1, 1], a[1, 2] });
 					f.Call("picDraw_MouseDown", f.F.picDraw, new MouseEventArgs(MouseButtons.Left, 1, a[1, 5], a[1, 6], 0));

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -10,9 +12,19 @@ namespace MyBona.Tests {
 	// frmMyBona を Program と同じように作り、非公開のハンドラとフィールドを名前で呼ぶ
 	public class Form : IDisposable {
 		public readonly frmMyBona F;
+		// 開いたメッセージボックスの見出し(テストを止めないよう、開いたら閉じる)
+		public readonly List<string> Messages = new List<string>();
+		readonly Timer boxes = new Timer { Interval = 50 };
 
 		public Form() {
 			File.Delete(Path.Combine(Application.StartupPath, "MyBona.ini"));
+			boxes.Tick += (s, e) => {
+				foreach (System.Windows.Forms.Form d in Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(d => d.GetType().Name == "MessageBoxForm").ToArray()) {
+					Messages.Add(d.Text);
+					d.Close();
+				}
+			};
+			boxes.Start();
 			F = new frmMyBona();
 			F.Show();
 		}
@@ -35,6 +47,7 @@ namespace MyBona.Tests {
 		}
 
 		public void Dispose() {
+			boxes.Dispose();
 			F.Close();
 			F.Dispose();
 		}

@@ -8,7 +8,7 @@ namespace MyBona.Tests {
 	// exe の横に置く 3 局の 2chkifu.bin / .hdr(棋譜の順は日付順でない)
 	// 1: 鈴木-高橋 2011 ▲7六歩△8四歩 後手勝ち、2: 佐藤-鈴木 2010 ▲7六歩△3四歩 先手勝ち、3: 高橋-佐藤 2012 ▲2六歩△3四歩 千日手
 	public class KifuDBFiles : IDisposable {
-		static string path(string ext) { return Path.Combine(Application.StartupPath, "2chkifu." + ext); }
+		internal static string path(string ext) { return Path.Combine(Application.StartupPath, "2chkifu." + ext); }
 
 		public KifuDBFiles() {
 			string[][] games = {
@@ -42,8 +42,11 @@ namespace MyBona.Tests {
 		[Fact]
 		public void ModeShowsNextMovesWithCountsAndWins() {
 			using (new KifuDBFiles())
+			// 書き込めない .bin(ここでは読み取り専用で開かれたまま)も読める
+			using (File.Open(KifuDBFiles.path("bin"), FileMode.Open, FileAccess.Read, FileShare.Read))
 			using (Form f = new Form()) {
 				f.Click("tsbKifuDB_Click", f.F.tsbKifuDB);
+				Assert.Empty(f.Messages);
 				Assert.True(f.Get<bool>("onKifuDB"));
 				int[,] a = f.Get<int[,]>("aryDBmove");
 				Assert.Equal(2, f.Get<int>("numDBmove"));

@@ -43,6 +43,11 @@ namespace MyBona.Tests {
 					Assert.Equal("投了", f.Get<string>("tailor"));
 				}
 				File.Delete(path);
+				// 時間切れで終わる KIF も結果まで読む
+				f.Call("readKifu", kif.Replace("24 投了", "24 時間切れ"), "KIF");
+				Assert.Empty(f.Messages);
+				Assert.Equal(23, f.Get<int>("KifuTesu"));
+				Assert.Equal("時間切れ", f.Get<string>("tailor"));
 				// 新しい棋譜は前の棋譜情報と評価値を持ち越さない
 				f.Get<int?[]>("scores")[5] = 300;
 				f.F.cboTeai.SelectedIndex = 1;

@@ -23,7 +23,13 @@ namespace MyBona.Tests {
 				f.Call("playMove", 7, 7, 7, 6, 17, 0);
 				Assert.Equal(new[] { "鈴木,△８四歩(83)", "佐藤,△３四歩(33)" }, search(f));
 				Assert.Equal("先手1勝(0.500) 後手1勝(0.500)", s.tssLabel3.Text);
-				s.Hide();
+				// 閉じるボタンでは隠れるだけだが、アプリケーションの終了は止めない
+				MethodInfo closing = typeof(frmSearch).GetMethod("frmSearch_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
+				FormClosingEventArgs user = new FormClosingEventArgs(CloseReason.UserClosing, false), exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+				closing.Invoke(s, new object[] { s, user });
+				closing.Invoke(s, new object[] { s, exit });
+				Assert.True(user.Cancel);
+				Assert.False(exit.Cancel);
 			}
 		}
 

@@ -137,6 +137,20 @@ namespace MyBona.Tests
 		}
 
 		[Fact]
+		public void SfenKeepsTwoDigitHandCounts()
+		{
+			int[] ban = new int[82], dai = new int[48], ban2 = new int[82], dai2 = new int[48];
+			Tool.initialBan(0, ban);
+			dai[17] = 10;	// 先手の歩 10 枚
+			dai[34] = 2;	// 後手の香 2 枚
+			bool sente = false;
+			Assert.True(USI.sfen2pos("sfen " + USI.pos2sfen(ban, dai, 0), ref ban2, ref dai2, ref sente));
+			Assert.True(sente);
+			Assert.Equal(ban, ban2);
+			Assert.Equal(dai, dai2);
+		}
+
+		[Fact]
 		public void HashIsSharedByPositionAndMirror()
 		{
 			// 局面（６手目まで）とその左右反転
