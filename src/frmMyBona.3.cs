@@ -589,13 +589,11 @@ namespace MyBona {
 			tsbHint.Text = "ヒント";
 			tsbHint.ToolTipText = "現在の局面に対するBonanzaの思考結果をステータスバーに表示します";
 			tsbHint.Click += new EventHandler (tsbHint_Click);
-			// The hint text box caps its input length at MAXCOM characters.
-			tsbHintTime.MaxLength = MAXCOM;
+			tsbHintTime.MaxLength = 10;
 			tsbHintTime.Name = "tsbHintTime";
 			tsbHintTime.Size = new Size (55, 27);
 			// The text holds two numbers separated by a space, thinking seconds then thread count,
 			// as the tooltip says. The hint handler parses this text, so the format matters.
-			// MaxLength reuses MAXCOM.
 			tsbHintTime.Text = "3 1";
 			tsbHintTime.ToolTipText = "ヒントの思考時間[秒]とスレッド数";
 			tsbMoveNow.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -727,12 +725,10 @@ namespace MyBona {
 			picScore.TabStop = false;
 			picScore.Paint += new PaintEventHandler (picScore_Paint);
 			lblTesu.AutoSize = true;
-			lblTesu.Location = new Point (13, MAXCOM);
+			lblTesu.Location = new Point (13, 10);
 			lblTesu.Margin = new Padding (4, 0, 4, 0);
 			lblTesu.Name = "lblTesu";
-			// banMargin is used here as a label height, and the same constant sizes many labels
-			// below. AutoSize recalculates the actual size at run time.
-			lblTesu.Size = new Size (63, banMargin);
+			lblTesu.Size = new Size (63, 15);
 			lblTesu.TabIndex = 0;
 			lblTesu.Text = "手数 = 0";
 			txtAve1.Location = new Point (197, 111);
@@ -803,7 +799,7 @@ namespace MyBona {
 			txtCpu0.Name = "txtCpu0";
 			txtCpu0.ReadOnly = true;
 			txtCpu0.Size = new Size (57, 22);
-			txtCpu0.TabIndex = MAXCOM;
+			txtCpu0.TabIndex = 10;
 			txtCpu0.TabStop = false;
 			txtCpu0.Text = "0";
 			txtCpu0.TextAlign = HorizontalAlignment.Right;
@@ -830,55 +826,53 @@ namespace MyBona {
 			// Japanese font names and text render with the intended face.
 			lblInfo0.Font = new Font ("MS UI Gothic", 9f, FontStyle.Bold, GraphicsUnit.Point, 128);
 			lblInfo0.ForeColor = Color.Black;
-			lblInfo0.Location = new Point (141, MAXCOM);
+			lblInfo0.Location = new Point (141, 10);
 			lblInfo0.Margin = new Padding (4, 0, 4, 0);
 			lblInfo0.Name = "lblInfo0";
-			lblInfo0.Size = new Size (39, banMargin);
+			lblInfo0.Size = new Size (39, 15);
 			lblInfo0.TabIndex = 1;
 			lblInfo0.Text = "先手";
 			lblInfo1.AutoSize = true;
 			lblInfo1.Font = new Font ("MS UI Gothic", 9f, FontStyle.Bold, GraphicsUnit.Point, 128);
-			lblInfo1.Location = new Point (207, MAXCOM);
+			lblInfo1.Location = new Point (207, 10);
 			lblInfo1.Margin = new Padding (4, 0, 4, 0);
 			lblInfo1.Name = "lblInfo1";
-			lblInfo1.Size = new Size (39, banMargin);
+			lblInfo1.Size = new Size (39, 15);
 			lblInfo1.TabIndex = 2;
 			lblInfo1.Text = "後手";
 			lblAve.AutoSize = true;
-			// The x position of this label comes from MAXDBMOVE, and lblNode's x comes from
-			// DAISIZE. Editing those constants moves the labels.
-			lblAve.Location = new Point (MAXDBMOVE, 116);
+			lblAve.Location = new Point (32, 116);
 			lblAve.Margin = new Padding (4, 0, 4, 0);
 			lblAve.Name = "lblAve";
-			lblAve.Size = new Size (84, banMargin);
-			lblAve.TabIndex = banMargin;
+			lblAve.Size = new Size (84, 15);
+			lblAve.TabIndex = 15;
 			lblAve.Text = "平均NPS[K]";
 			lblNps.AutoSize = true;
 			lblNps.Location = new Point (64, 89);
 			lblNps.Margin = new Padding (4, 0, 4, 0);
 			lblNps.Name = "lblNps";
-			lblNps.Size = new Size (54, banMargin);
+			lblNps.Size = new Size (54, 15);
 			lblNps.TabIndex = 12;
 			lblNps.Text = "NPS[K]";
 			lblCpu.AutoSize = true;
 			lblCpu.Location = new Point (64, 61);
 			lblCpu.Margin = new Padding (4, 0, 4, 0);
 			lblCpu.Name = "lblCpu";
-			lblCpu.Size = new Size (54, banMargin);
+			lblCpu.Size = new Size (54, 15);
 			lblCpu.TabIndex = 9;
 			lblCpu.Text = "CPU[%]";
 			lblHash.AutoSize = true;
 			lblHash.Location = new Point (49, 34);
 			lblHash.Margin = new Padding (4, 0, 4, 0);
 			lblHash.Name = "lblHash";
-			lblHash.Size = new Size (67, banMargin);
+			lblHash.Size = new Size (67, 15);
 			lblHash.TabIndex = 6;
 			lblHash.Text = "メモリー[%]";
 			lblScore.AutoSize = true;
 			lblScore.Location = new Point (79, 142);
 			lblScore.Margin = new Padding (4, 0, 4, 0);
 			lblScore.Name = "lblScore";
-			lblScore.Size = new Size (39, banMargin);
+			lblScore.Size = new Size (39, 15);
 			lblScore.TabIndex = 18;
 			lblScore.Text = "スコア";
 			//
@@ -918,7 +912,7 @@ namespace MyBona {
 			lblKifu10.Location = new Point (16, 272);
 			lblKifu10.Margin = new Padding (4, 0, 4, 0);
 			lblKifu10.Name = "lblKifu10";
-			lblKifu10.Size = new Size (67, banMargin);
+			lblKifu10.Size = new Size (67, 15);
 			lblKifu10.TabIndex = 20;
 			lblKifu10.Text = "棋戦詳細";
 			txtKifu10.Location = new Point (96, 268);
@@ -940,7 +934,7 @@ namespace MyBona {
 			txtKifu7.Margin = new Padding (4);
 			txtKifu7.Name = "txtKifu7";
 			txtKifu7.Size = new Size (185, 22);
-			txtKifu7.TabIndex = banMargin;
+			txtKifu7.TabIndex = 15;
 			txtKifu6.Location = new Point (96, 162);
 			txtKifu6.Margin = new Padding (4);
 			txtKifu6.Name = "txtKifu6";
@@ -975,63 +969,63 @@ namespace MyBona {
 			lblKifu9.Location = new Point (16, 246);
 			lblKifu9.Margin = new Padding (4, 0, 4, 0);
 			lblKifu9.Name = "lblKifu9";
-			lblKifu9.Size = new Size (37, banMargin);
+			lblKifu9.Size = new Size (37, 15);
 			lblKifu9.TabIndex = 18;
 			lblKifu9.Text = "備考";
 			lblKifu8.AutoSize = true;
 			lblKifu8.Location = new Point (16, 219);
 			lblKifu8.Margin = new Padding (4, 0, 4, 0);
 			lblKifu8.Name = "lblKifu8";
-			lblKifu8.Size = new Size (37, banMargin);
+			lblKifu8.Size = new Size (37, 15);
 			lblKifu8.TabIndex = 16;
 			lblKifu8.Text = "戦型";
 			lblKifu7.AutoSize = true;
 			lblKifu7.Location = new Point (16, 192);
 			lblKifu7.Margin = new Padding (4, 0, 4, 0);
 			lblKifu7.Name = "lblKifu7";
-			lblKifu7.Size = new Size (67, banMargin);
+			lblKifu7.Size = new Size (67, 15);
 			lblKifu7.TabIndex = 14;
 			lblKifu7.Text = "消費時間";
 			lblKifu6.AutoSize = true;
 			lblKifu6.Location = new Point (16, 166);
 			lblKifu6.Margin = new Padding (4, 0, 4, 0);
 			lblKifu6.Name = "lblKifu6";
-			lblKifu6.Size = new Size (63, banMargin);
+			lblKifu6.Size = new Size (63, 15);
 			lblKifu6.TabIndex = 12;
 			lblKifu6.Text = "持ち時間";
 			lblKifu5.AutoSize = true;
 			lblKifu5.Location = new Point (16, 140);
 			lblKifu5.Margin = new Padding (4, 0, 4, 0);
 			lblKifu5.Name = "lblKifu5";
-			lblKifu5.Size = new Size (37, banMargin);
-			lblKifu5.TabIndex = MAXCOM;
+			lblKifu5.Size = new Size (37, 15);
+			lblKifu5.TabIndex = 10;
 			lblKifu5.Text = "場所";
 			lblKifu4.AutoSize = true;
 			lblKifu4.Location = new Point (16, 114);
 			lblKifu4.Margin = new Padding (4, 0, 4, 0);
 			lblKifu4.Name = "lblKifu4";
-			lblKifu4.Size = new Size (37, banMargin);
+			lblKifu4.Size = new Size (37, 15);
 			lblKifu4.TabIndex = 8;
 			lblKifu4.Text = "棋戦";
 			lblKifu3.AutoSize = true;
 			lblKifu3.Location = new Point (16, 88);
 			lblKifu3.Margin = new Padding (4, 0, 4, 0);
 			lblKifu3.Name = "lblKifu3";
-			lblKifu3.Size = new Size (67, banMargin);
+			lblKifu3.Size = new Size (67, 15);
 			lblKifu3.TabIndex = 6;
 			lblKifu3.Text = "終了日時";
 			lblKifu2.AutoSize = true;
 			lblKifu2.Location = new Point (16, 61);
 			lblKifu2.Margin = new Padding (4, 0, 4, 0);
 			lblKifu2.Name = "lblKifu2";
-			lblKifu2.Size = new Size (67, banMargin);
+			lblKifu2.Size = new Size (67, 15);
 			lblKifu2.TabIndex = 4;
 			lblKifu2.Text = "開始日時";
 			lblKifu1.AutoSize = true;
 			lblKifu1.Location = new Point (16, 35);
 			lblKifu1.Margin = new Padding (4, 0, 4, 0);
 			lblKifu1.Name = "lblKifu1";
-			lblKifu1.Size = new Size (37, banMargin);
+			lblKifu1.Size = new Size (37, 15);
 			lblKifu1.TabIndex = 2;
 			lblKifu1.Text = "後手";
 			txtKifu0.Location = new Point (96, 5);
@@ -1043,7 +1037,7 @@ namespace MyBona {
 			lblKifu0.Location = new Point (16, 9);
 			lblKifu0.Margin = new Padding (4, 0, 4, 0);
 			lblKifu0.Name = "lblKifu0";
-			lblKifu0.Size = new Size (37, banMargin);
+			lblKifu0.Size = new Size (37, 15);
 			lblKifu0.TabIndex = 0;
 			lblKifu0.Text = "先手";
 			//
@@ -1092,11 +1086,8 @@ namespace MyBona {
 			grpControl.Text = "設定";
 			nudThread1.Location = new Point (220, 206);
 			nudThread1.Margin = new Padding (4);
-			// The decimal is built from four ints: low, middle and high 32 bits, then flags for
-			// sign and scale. { n, 0, 0, 0 } is the whole number n, so this maximum is the plain
-			// value of MAXDBMOVE. Editing that shared constant moves this limit too.
-			nudThread1.Maximum = new decimal (new int[] { MAXDBMOVE, 0, 0, 0 });
-			// At least one thread is always required. The upper bound is MAXDBMOVE.
+			nudThread1.Maximum = new decimal (new int[] { 32, 0, 0, 0 });
+			// At least one thread is always required. The upper bound is 32.
 			nudThread1.Minimum = new decimal (new int[] { 1, 0, 0, 0 });
 			nudThread1.Name = "nudThread1";
 			nudThread1.Size = new Size (73, 22);
@@ -1110,7 +1101,7 @@ namespace MyBona {
 			nudThread0.Enabled = false;
 			nudThread0.Location = new Point (133, 206);
 			nudThread0.Margin = new Padding (4);
-			nudThread0.Maximum = new decimal (new int[] { MAXDBMOVE, 0, 0, 0 });
+			nudThread0.Maximum = new decimal (new int[] { 32, 0, 0, 0 });
 			nudThread0.Minimum = new decimal (new int[] { 1, 0, 0, 0 });
 			nudThread0.Name = "nudThread0";
 			nudThread0.Size = new Size (73, 22);
@@ -1122,7 +1113,7 @@ namespace MyBona {
 			lblThread.Location = new Point (57, 210);
 			lblThread.Margin = new Padding (4, 0, 4, 0);
 			lblThread.Name = "lblThread";
-			lblThread.Size = new Size (64, banMargin);
+			lblThread.Size = new Size (64, 15);
 			lblThread.TabIndex = 21;
 			lblThread.Text = "スレッド数";
 			// Depth and node spinners start disabled on both sides. cboTime has no initial
@@ -1153,9 +1144,7 @@ namespace MyBona {
 			nudNode1.Enabled = false;
 			nudNode1.Location = new Point (220, 154);
 			nudNode1.Margin = new Padding (4);
-			// Node count ranges from 1 to 10000, in thousands going by the "[K]" label. The
-			// default comes from the shared MAXCOM constant, which also appears in several
-			// TabIndex and layout values in this method.
+			// Node count ranges from 1 to 10000, in thousands going by the "[K]" label.
 			nudNode1.Maximum = new decimal (new int[] { 10000, 0, 0, 0 });
 			nudNode1.Minimum = new decimal (new int[] { 1, 0, 0, 0 });
 			nudNode1.Name = "nudNode1";
@@ -1163,7 +1152,7 @@ namespace MyBona {
 			nudNode1.TabIndex = 17;
 			nudNode1.TextAlign = HorizontalAlignment.Right;
 			toolTip.SetToolTip (nudNode1, "後手のノード数");
-			nudNode1.Value = new decimal (new int[] { MAXCOM, 0, 0, 0 });
+			nudNode1.Value = new decimal (new int[] { 10, 0, 0, 0 });
 			nudNode0.Enabled = false;
 			nudNode0.Location = new Point (133, 154);
 			nudNode0.Margin = new Padding (4);
@@ -1174,7 +1163,7 @@ namespace MyBona {
 			nudNode0.TabIndex = 16;
 			nudNode0.TextAlign = HorizontalAlignment.Right;
 			toolTip.SetToolTip (nudNode0, "先手のノード数");
-			nudNode0.Value = new decimal (new int[] { MAXCOM, 0, 0, 0 });
+			nudNode0.Value = new decimal (new int[] { 10, 0, 0, 0 });
 			cboTime1.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboTime1.FormattingEnabled = true;
 			// The item order gives the index the handlers receive: 0 is time, 1 is node count and
@@ -1207,21 +1196,21 @@ namespace MyBona {
 			lblDepth.Location = new Point (28, 184);
 			lblDepth.Margin = new Padding (4, 0, 4, 0);
 			lblDepth.Name = "lblDepth";
-			lblDepth.Size = new Size (92, banMargin);
+			lblDepth.Size = new Size (92, 15);
 			lblDepth.TabIndex = 18;
 			lblDepth.Text = "基本探索深さ";
 			lblNode.AutoSize = true;
-			lblNode.Location = new Point (DAISIZE, 158);
+			lblNode.Location = new Point (48, 158);
 			lblNode.Margin = new Padding (4, 0, 4, 0);
 			lblNode.Name = "lblNode";
-			lblNode.Size = new Size (74, banMargin);
-			lblNode.TabIndex = banMargin;
+			lblNode.Size = new Size (74, 15);
+			lblNode.TabIndex = 15;
 			lblNode.Text = "ノード数[K]";
 			lblTime.AutoSize = true;
 			lblTime.Location = new Point (25, 79);
 			lblTime.Margin = new Padding (4, 0, 4, 0);
 			lblTime.Name = "lblTime";
-			lblTime.Size = new Size (67, banMargin);
+			lblTime.Size = new Size (67, 15);
 			lblTime.TabIndex = 6;
 			lblTime.Text = "時間設定";
 			cboTeai.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1251,7 +1240,7 @@ namespace MyBona {
 			lblControl1.Location = new Point (203, 19);
 			lblControl1.Margin = new Padding (4, 0, 4, 0);
 			lblControl1.Name = "lblControl1";
-			lblControl1.Size = new Size (39, banMargin);
+			lblControl1.Size = new Size (39, 15);
 			lblControl1.TabIndex = 3;
 			lblControl1.Text = "後手";
 			lblControl0.AutoSize = true;
@@ -1260,15 +1249,14 @@ namespace MyBona {
 			lblControl0.Location = new Point (75, 19);
 			lblControl0.Margin = new Padding (4, 0, 4, 0);
 			lblControl0.Name = "lblControl0";
-			lblControl0.Size = new Size (39, banMargin);
+			lblControl0.Size = new Size (39, 15);
 			lblControl0.TabIndex = 2;
 			lblControl0.Text = "先手";
 			cboGote.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboGote.FormattingEnabled = true;
 			cboGote.Location = new Point (175, 42);
 			cboGote.Margin = new Padding (4);
-			// MaxDropDownItems takes MAXCOM as the number of rows shown before the list scrolls.
-			cboGote.MaxDropDownItems = MAXCOM;
+			cboGote.MaxDropDownItems = 10;
 			cboGote.Name = "cboGote";
 			cboGote.Size = new Size (119, 23);
 			cboGote.TabIndex = 5;
@@ -1280,7 +1268,7 @@ namespace MyBona {
 			cboSente.FormattingEnabled = true;
 			cboSente.Location = new Point (44, 42);
 			cboSente.Margin = new Padding (4);
-			cboSente.MaxDropDownItems = MAXCOM;
+			cboSente.MaxDropDownItems = 10;
 			cboSente.Name = "cboSente";
 			cboSente.Size = new Size (119, 23);
 			cboSente.TabIndex = 4;
@@ -1293,10 +1281,10 @@ namespace MyBona {
 			cboBook1.Items.AddRange (new object[] { "無限", "50", "40", "30", "20", "10", "0" });
 			cboBook1.Location = new Point (221, 281);
 			cboBook1.Margin = new Padding (4);
-			cboBook1.MaxDropDownItems = MAXCOM;
+			cboBook1.MaxDropDownItems = 10;
 			cboBook1.Name = "cboBook1";
 			cboBook1.Size = new Size (72, 23);
-			cboBook1.TabIndex = MAXDBMOVE;
+			cboBook1.TabIndex = 32;
 			toolTip.SetToolTip (cboBook1, "後手の定跡の最長手数\r\n制限を設けないときは[無限]");
 			cboBook0.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboBook0.Enabled = false;
@@ -1304,12 +1292,9 @@ namespace MyBona {
 			cboBook0.Items.AddRange (new object[] { "無限", "50", "40", "30", "20", "10", "0" });
 			cboBook0.Location = new Point (135, 281);
 			cboBook0.Margin = new Padding (4);
-			cboBook0.MaxDropDownItems = MAXCOM;
+			cboBook0.MaxDropDownItems = 10;
 			cboBook0.Name = "cboBook0";
 			cboBook0.Size = new Size (72, 23);
-			// TabIndex values only set keyboard focus order within grpControl. Several reuse
-			// shared constants such as MAXDBMOVE, MAXCOM and banMargin, so editing those constants
-			// also reorders tabbing.
 			cboBook0.TabIndex = 31;
 			toolTip.SetToolTip (cboBook0, "先手の定跡の最長手数\r\n制限を設けないときは[無限]");
 			cboResign1.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1318,7 +1303,7 @@ namespace MyBona {
 			cboResign1.Items.AddRange (new object[] { "1000", "2000", "3000", "5000", "なし" });
 			cboResign1.Location = new Point (221, 254);
 			cboResign1.Margin = new Padding (4);
-			cboResign1.MaxDropDownItems = MAXCOM;
+			cboResign1.MaxDropDownItems = 10;
 			cboResign1.Name = "cboResign1";
 			cboResign1.Size = new Size (72, 23);
 			cboResign1.TabIndex = 29;
@@ -1330,7 +1315,7 @@ namespace MyBona {
 			cboResign0.Items.AddRange (new object[] { "1000", "2000", "3000", "5000", "なし" });
 			cboResign0.Location = new Point (135, 254);
 			cboResign0.Margin = new Padding (4);
-			cboResign0.MaxDropDownItems = MAXCOM;
+			cboResign0.MaxDropDownItems = 10;
 			cboResign0.Name = "cboResign0";
 			cboResign0.Size = new Size (72, 23);
 			cboResign0.TabIndex = 28;
@@ -1376,7 +1361,7 @@ namespace MyBona {
 			nudTimeA0.Maximum = new decimal (new int[] { 600, 0, 0, 0 });
 			nudTimeA0.Name = "nudTimeA0";
 			nudTimeA0.Size = new Size (73, 22);
-			nudTimeA0.TabIndex = MAXCOM;
+			nudTimeA0.TabIndex = 10;
 			nudTimeA0.TextAlign = HorizontalAlignment.Right;
 			toolTip.SetToolTip (nudTimeA0, "先手の持ち時間、切れたら秒読み");
 			chkPonder1.AutoSize = true;
@@ -1400,35 +1385,35 @@ namespace MyBona {
 			lblPonder.Location = new Point (56, 236);
 			lblPonder.Margin = new Padding (4, 0, 4, 0);
 			lblPonder.Name = "lblPonder";
-			lblPonder.Size = new Size (65, banMargin);
+			lblPonder.Size = new Size (65, 15);
 			lblPonder.TabIndex = 24;
 			lblPonder.Text = "予測読み";
 			lblBook.AutoSize = true;
 			lblBook.Location = new Point (23, 288);
 			lblBook.Margin = new Padding (4, 0, 4, 0);
 			lblBook.Name = "lblBook";
-			lblBook.Size = new Size (97, banMargin);
+			lblBook.Size = new Size (97, 15);
 			lblBook.TabIndex = 30;
 			lblBook.Text = "定跡最長手数";
 			lblTimeA.AutoSize = true;
 			lblTimeA.Location = new Point (33, 105);
 			lblTimeA.Margin = new Padding (4, 0, 4, 0);
 			lblTimeA.Name = "lblTimeA";
-			lblTimeA.Size = new Size (88, banMargin);
+			lblTimeA.Size = new Size (88, 15);
 			lblTimeA.TabIndex = 9;
 			lblTimeA.Text = "持ち時間[分]";
 			lblTimeB.AutoSize = true;
 			lblTimeB.Location = new Point (47, 131);
 			lblTimeB.Margin = new Padding (4, 0, 4, 0);
 			lblTimeB.Name = "lblTimeB";
-			lblTimeB.Size = new Size (75, banMargin);
+			lblTimeB.Size = new Size (75, 15);
 			lblTimeB.TabIndex = 12;
 			lblTimeB.Text = "秒読み[秒]";
 			lblResign.AutoSize = true;
 			lblResign.Location = new Point (69, 260);
 			lblResign.Margin = new Padding (4, 0, 4, 0);
 			lblResign.Name = "lblResign";
-			lblResign.Size = new Size (52, banMargin);
+			lblResign.Size = new Size (52, 15);
 			lblResign.TabIndex = 27;
 			lblResign.Text = "投了値";
 			//
@@ -1444,7 +1429,7 @@ namespace MyBona {
 			listKifu.Font = new Font ("ＭＳ ゴシック", 9f, FontStyle.Regular, GraphicsUnit.Point, 128);
 			listKifu.FormattingEnabled = true;
 			listKifu.HorizontalScrollbar = true;
-			listKifu.ItemHeight = banMargin;
+			listKifu.ItemHeight = 15;
 			// The list starts with one entry for the even-game start position, so it is never
 			// empty before any game is loaded.
 			listKifu.Items.AddRange (new object[] { "==開始局面(平手)==" });
@@ -1457,7 +1442,7 @@ namespace MyBona {
 			//
 			// Timer
 			//
-			Timer.Interval = MAXTESU;
+			Timer.Interval = 1000;
 			Timer.Tick += new EventHandler (timer_Tick);
 			//
 			// imageList
@@ -1473,7 +1458,7 @@ namespace MyBona {
 			lblContStatus.Location = new Point (7, 660);
 			lblContStatus.Margin = new Padding (4, 0, 4, 0);
 			lblContStatus.Name = "lblContStatus";
-			lblContStatus.Size = new Size (67, banMargin);
+			lblContStatus.Size = new Size (67, 15);
 			lblContStatus.TabIndex = 5;
 			lblContStatus.Text = "連続対局";
 			lblContStatus.TextAlign = ContentAlignment.MiddleCenter;
@@ -1511,7 +1496,7 @@ namespace MyBona {
 			pnlDai0.Margin = new Padding (4);
 			pnlDai0.Name = "pnlDai0";
 			pnlDai0.Size = new Size (45, 26);
-			pnlDai0.TabIndex = MAXCOM;
+			pnlDai0.TabIndex = 10;
 			pnlDai0.Visible = false;
 			//
 			// lblTimerG
@@ -1535,7 +1520,7 @@ namespace MyBona {
 			pnlDai.Margin = new Padding (4);
 			pnlDai.Name = "pnlDai";
 			pnlDai.Size = new Size (45, 26);
-			pnlDai.TabIndex = MAXCOM;
+			pnlDai.TabIndex = 10;
 			pnlDai.Visible = false;
 			//
 			// picImage
@@ -1582,7 +1567,7 @@ namespace MyBona {
 			lblTimerS.Margin = new Padding (4, 0, 4, 0);
 			lblTimerS.Name = "lblTimerS";
 			lblTimerS.Size = new Size (154, 24);
-			lblTimerS.TabIndex = banMargin;
+			lblTimerS.TabIndex = 15;
 			lblTimerS.Text = "00:00/000:00";
 			//
 			// contextMenuStrip
