@@ -28,7 +28,7 @@ namespace MyBona {
         private void InitializeComponent() {
             this.btnY = new Button();
             this.btnN = new Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.btnY.DialogResult = DialogResult.Yes;
             this.btnY.FlatStyle = FlatStyle.Flat;
             this.btnY.Location = new Point(-1, -1);
@@ -47,18 +47,18 @@ namespace MyBona {
             this.btnN.UseVisualStyleBackColor = true;
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(42, 44);
-            base.ControlBox = false;
-            base.Controls.Add(this.btnN);
-            base.Controls.Add(this.btnY);
-            base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "Promote";
-            base.ShowIcon = false;
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.Manual;
-            base.ResumeLayout(false);
+            this.ClientSize = new Size(42, 44);
+            this.ControlBox = false;
+            this.Controls.Add(this.btnN);
+            this.Controls.Add(this.btnY);
+            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Promote";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
+            this.ResumeLayout(false);
         }
     }
 }
