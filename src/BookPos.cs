@@ -26,7 +26,6 @@ namespace MyBona
             {
                 ban = new int[82];
                 dai = new int[48];
-                return;
             }
         }
     }
