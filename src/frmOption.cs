@@ -111,7 +111,7 @@ namespace MyBona
                 {
                     // One handler serves four browse buttons, so the sender picks which path box
                     // receives the file; a button not listed here leaves every box unchanged.
-                    if (sender == (object)this.btnKomaPath)
+                    if (sender == this.btnKomaPath)
                     {
                         this.txtKomaPath.Text = this.openFileDialog.FileName;
                         // Putting the caret at the end scrolls a long path so the file name, not
@@ -119,17 +119,17 @@ namespace MyBona
                         // the other path boxes.
                         this.txtKomaPath.SelectionStart = this.txtKomaPath.Text.Length;
                     }
-                    else if (sender == (object)this.btnBanPath)
+                    else if (sender == this.btnBanPath)
                     {
                         this.txtBanPath.Text = this.openFileDialog.FileName;
                         this.txtBanPath.SelectionStart = this.txtBanPath.Text.Length;
                     }
-                    else if (sender == (object)this.btnDaiPath)
+                    else if (sender == this.btnDaiPath)
                     {
                         this.txtDaiPath.Text = this.openFileDialog.FileName;
                         this.txtDaiPath.SelectionStart = this.txtDaiPath.Text.Length;
                     }
-                    else if (sender == (object)this.btnBakPath)
+                    else if (sender == this.btnBakPath)
                     {
                         this.txtBakPath.Text = this.openFileDialog.FileName;
                         this.txtBakPath.SelectionStart = this.txtBakPath.Text.Length;
@@ -140,7 +140,7 @@ namespace MyBona
             {
                 // Failures while choosing an image are shown in a message box rather than passed
                 // on; the chosen path is not checked further here.
-                int num = (int)MessageBox.Show(ex.Message, "ファイル開く");
+                MessageBox.Show(ex.Message, "ファイル開く");
             }
         }
 
@@ -160,7 +160,7 @@ namespace MyBona
             this.openFileDialog.FileName = string.Empty;
             if (this.openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            if (sender == (object)this.btnBookFile0)
+            if (sender == this.btnBookFile0)
             {
                 this.txtBookFile0.Text = this.openFileDialog.FileName;
                 this.txtBookFile0.SelectionStart = this.txtBookFile0.Text.Length;
@@ -168,7 +168,7 @@ namespace MyBona
             else
             {
                 // Any other sender leaves both book paths unchanged.
-                if (sender != (object)this.btnBookFile1)
+                if (sender != this.btnBookFile1)
                     return;
                 this.txtBookFile1.Text = this.openFileDialog.FileName;
                 this.txtBookFile1.SelectionStart = this.txtBookFile1.Text.Length;
@@ -185,7 +185,7 @@ namespace MyBona
         private void btnHelp_Click(object sender, EventArgs e)
         {
             string text = "[リソース]\n\n○ [駒画像ファイル]、[画像ファイル]、[駒音ファイル]を初期状態から変更するには、\nヘルプの通り別途ダウンロードした後、[...]ボタンでそのファイルを指定してください。\n初期状態に戻すには、それぞれのテキストボックスの文字を消去してください。\n○ 画像ファイルと音声ファイルは自作の素材を利用することもできます。\n〇 [定跡ファイル]は[Bonanza定跡]のときはBonanza付属のbook.bin、\n[やねうら大定跡]のときは別途ダウンロードしたファイルを指定してください。\n○ フォント、色を初期状態から変更するには、それぞれ[...]ボタンで指定してください。";
-            int num = (int)MessageBox.Show(text, this.Text);
+            MessageBox.Show(text, this.Text);
         }
 
         private void btnInitialize_Click(object sender, EventArgs e)
@@ -216,13 +216,13 @@ namespace MyBona
             // These values must stay within each spinner's Minimum and Maximum, because assigning
             // a value outside that range makes NumericUpDown throw. For example, nudMaxScore
             // allows 500 to 5000.
-            this.nudTimeWarning.Value = new Decimal(5);
+            this.nudTimeWarning.Value = 5;
             this.chkConfirmBegin.Checked = true;
             this.txtYourName.Text = "あなた";
             this.cboSleepTime.SelectedIndex = 2;
-            this.nudMaxScore.Value = new Decimal(1000);
-            this.nudContGame.Value = new Decimal(3);
-            this.nudMaxKifuDBmember.Value = new Decimal(10);
+            this.nudMaxScore.Value = 1000;
+            this.nudContGame.Value = 3;
+            this.nudMaxKifuDBmember.Value = 10;
             this.txtKomaPath.Text = this.txtBanPath.Text = this.txtDaiPath.Text = this.txtBakPath.Text = this.txtSoundPath.Text = string.Empty;
             this.txtBookFile0.Text = "book.bin";
             this.txtBookFile1.Text = "yaneura_book1.db";
