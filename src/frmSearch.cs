@@ -165,7 +165,6 @@ namespace MyBona {
                     if( tesuB != int.Parse(KifuInfo[i, 2]) ) {
                         throw new Exception("手数不一致: " + (i + 1).ToString() + ", " + tesuB.ToString() + ", " + KifuInfo[i, 2]);
                     }
-                    Kifu[i] = new byte[2 * tesuB];
                     Kifu[i] = br.ReadBytes(2 * tesuB);
                 }
                 eventNum();     //棋戦別局数を調べる 少し時間がかかる
@@ -606,12 +605,12 @@ namespace MyBona {
                 typeN[typeId(KifuInfo[i, 12])]++;
             }
 
-            int evSum = 0;
+            int typeSum = 0;
             for( int i = 1; i < typeN.Length - 1; i++ ) {
-                evSum += typeN[i];
+                typeSum += typeN[i];
             }
             typeN[0] = NKifu;
-            typeN[typeN.Length - 1] = NKifu - evSum;
+            typeN[typeN.Length - 1] = NKifu - typeSum;
 
             chkType0.Text = "すべて(" + typeN[0].ToString() + ")";
             chkType1.Text = "矢倉(" + typeN[1].ToString() + ")";
