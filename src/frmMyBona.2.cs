@@ -538,7 +538,7 @@ namespace MyBona
 
             // Squares are indexed as (dan-1)*9+(9-suji). For example, suji 7, dan 6 gives 47.
             // Drops use 81 plus the piece index.
-            int from = fromsuji > 0 && fromdan > 0 ? (fromdan - 1) * 9 + (9 - fromsuji) : 81 + ((koma - 1) & banMargin);
+            int from = fromsuji > 0 && fromdan > 0 ? (fromdan - 1) * 9 + (9 - fromsuji) : 81 + ((koma - 1) & 15);
             int to = (todan - 1) * 9 + (9 - tosuji);
 
             return (ushort)((promote ? 0x4000 : 0) | (from << 7) | to);
