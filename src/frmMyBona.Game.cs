@@ -274,8 +274,7 @@ namespace MyBona {
 		// エンジン who に ply 手目までの棋譜を読ませて考えさせる
 		void think(int who, int ply) {
 			string path = Path.Combine(Application.StartupPath, "MyBona" + who + ".csa");
-			string[] header = new string[14];
-			for (int i = 0; i < header.Length; i++) header[i] = string.Empty;
+			string[] header = emptyHeader();
 			header[13] = boardText("CSA", 0);
 			KifuFile.WriteKifu(path, "CSA", ply, Kifu, header, string.Empty);
 			thinkPly[who] = ply;
