@@ -1,5 +1,5 @@
 // Engine.cs - a plain stand-in for the engine, NOT an engine.
-// It speaks the engine's line protocol over stdin/stdout (see ENGINE.md) so that the
+// It speaks the engine's line protocol over stdin/stdout so that the
 // program can play, hint and analyse without the real engine. It does not search:
 // on `move` it lists the legal moves of the position read last and picks one by a
 // plain rule (capture the most valuable piece, prefer a promotion, else the first).
