@@ -46,10 +46,6 @@ namespace MyBona
 				aryKifuDB = new byte[numKifuDB][];
 				for (int i = 0; i < numKifuDB; i++) {
 					int ntesu = br.ReadInt32();
-					aryKifuDB[i] = new byte[ntesu * 2];
-					// ReadBytes returns a new array, so the allocation on the line above is
-					// replaced at once; each record is two bytes per ply, a source byte and a
-					// destination byte.
 					aryKifuDB[i] = br.ReadBytes(ntesu * 2);
 				}
 				br.Close();
@@ -140,7 +136,7 @@ namespace MyBona
 						// 16.
 						if (jup > 81) jup += (itesu % 2 == 0 ? 0 : 16);
 						int jdown = aryKifuDB[ikif][2 * itesu + 1];
-						bool jsenteWork = (itesu % 2 == 0 ? true : false);
+						bool jsenteWork = itesu % 2 == 0;
 						
 						if (itesu == Tesu) {
 							// Only games that reach the same position with the same side to move
@@ -177,7 +173,7 @@ namespace MyBona
 								// Ply parity picks the mover: on an even ply the first player's
 								// name (column 0) is credited, otherwise the second player's
 								// (column 1).
-								addMember(ifind, ikif, itesu % 2 == 0 ? true : false);
+								addMember(ifind, ikif, itesu % 2 == 0);
 								// The move at ply Tesu is counted once per game, so the replay
 								// stops here.
 								break;
@@ -296,14 +292,13 @@ namespace MyBona
 				double wsdaiw = (double)daiWidth / 3;
 				double wsdaih = (double)daiHeight / 4;
 				
-				Color[] arycolor = new Color[MAXCOM];
-				for (int i = 0; i < MAXCOM; i++) {
+				Color[] arycolor = new Color[10];
+				for (int i = 0; i < 10; i++) {
 					// The shade runs from white at i = 0 to full green at i = 9; with color_id 0
 					// blue stays at 255, giving a cyan scale instead.
 					int icolr = (255 * (9 - i)) / 9;
-					int icolg = icolr;
 					int icolb = (color_id == 0 ? 255 : icolr);
-					arycolor[i] = Color.FromArgb(icolg, 255, icolb);
+					arycolor[i] = Color.FromArgb(icolr, 255, icolb);
 				}
 				
 				float sx1 = 0;
@@ -314,7 +309,7 @@ namespace MyBona
 					sx1 = (float)(x2 - ((p1 - 1) / 9 + 0.5) * wswidth);
 					sy1 = (float)(y1 + ((p1 - 1) % 9 + 0.5) * wsheight);
 				} else if (p1 <= 88) {
-					sx1 = (float)(x3 + ((p1 - BANSIZE) % 2 * (daiWidth / 2) + wsdaiw / 2));
+					sx1 = (float)(x3 + ((p1 - 82) % 2 * (daiWidth / 2) + wsdaiw / 2));
 					sy1 = (float)(y4 - ((p1 - 81) / 2 * wsdaih + wsdaih / 2));
 				} else if (p1 <= 104) {
 					sx1 = (float)(x6 - ((p1 - 98) % 2 * (daiWidth / 2) + wsdaiw / 2));
@@ -345,10 +340,10 @@ namespace MyBona
 				// 矢の太さと色を決めるidx2, Penを作る
 				int idx = (int)(10 * (num - nummin) / (double)(nummax - nummin));
 				int idx2 = Math.Max(Math.Min(idx, 9), 0);
-				Pen arrow = new Pen(arycolor[idx2], (float)idx2);
+				Pen arrow = new Pen(arycolor[idx2], idx2);
 				SolidBrush brush = new SolidBrush(arycolor[idx2]);
 				// 矢の頭のサイズを決める
-				float size = (float)(0.4 * wswidth * (5 + idx2 / 2) / (double)10);
+				float size = (float)(0.4 * wswidth * (5 + idx2 / 2) / 10);
 				drawArrow(g, arrow, brush, sx1, sy1, sx2, sy2, size);
 				arrow.Dispose();
 				brush.Dispose();
@@ -370,7 +365,7 @@ namespace MyBona
 			for (int i = 0; i < numDBmove; i++) {
 				// For the first book format the 0–65535 frequency becomes a 1–100 scale, with a
 				// floor of 1 so rare moves are still drawn; for example 32768 gives 50.
-				if (iBookFile == 0) aryDBmove[i, 3] = Math.Max((int)(100 * aryDBmove[i, 2] / (double)65535 + 0.5), 1);
+				if (iBookFile == 0) aryDBmove[i, 3] = Math.Max((int)(100 * aryDBmove[i, 2] / 65535.0 + 0.5), 1);
 				else if (iBookFile == 1) aryDBmove[i, 3] = aryDBmove[i, 2];
 			}
 			
@@ -531,16 +526,16 @@ namespace MyBona
 
 			string wss = "次の手\u3000\u3000\u3000棋譜数 " + (Sente() ? "先手" : "後手") + "勝率" + wskif + Environment.NewLine;
 			for (int i = 0; i < numDBmove; i++) {
-				int auto = jsort[i];
-				int jup = aryDBmove[auto, 0];
-				int jdown = aryDBmove[auto, 1];
+				int imove = jsort[i];
+				int jup = aryDBmove[imove, 0];
+				int jdown = aryDBmove[imove, 1];
 				int koma = jup <= 81 ? Ban[Tesu, jup] : jup - 81 + 16;
 				string sfrom = (jup <= 81 ? "(" + ((jup - 1) / 9 + 1) + ((jup - 1) % 9 + 1) + ")" : "打  ");
 				string sto = Tool.Num2Jp(((jdown & 0x7F) - 1) / 9 + 1, false) + Tool.Num2Jp(((jdown & 0x7F) - 1) % 9 + 1, true);
 				string skoma = Tool.koma2Str(koma, true) + ((jdown & 0x80) > 0 ? "成" : "");
-				double wsap = (double)(Sente() ? aryDBmove[auto, 3] : aryDBmove[auto, 4]) / (double)Math.Max(aryDBmove[auto, 3] + aryDBmove[auto, 4], 1);
+				double wsap = (double)(Sente() ? aryDBmove[imove, 3] : aryDBmove[imove, 4]) / (double)Math.Max(aryDBmove[imove, 3] + aryDBmove[imove, 4], 1);
 				
-				wss += (Sente() ? "▲" : "△") + sto + skoma + sfrom + " " + aryDBmove[auto, 2].ToString().PadLeft(5) + " " +  string.Format("{0:0.000}", wsap) + Environment.NewLine;
+				wss += (Sente() ? "▲" : "△") + sto + skoma + sfrom + " " + aryDBmove[imove, 2].ToString().PadLeft(5) + " " +  string.Format("{0:0.000}", wsap) + Environment.NewLine;
 			}
 			
 			// クリップボードにコピー
@@ -646,7 +641,7 @@ namespace MyBona
 							
 							bookPos[iBookFile][ipos] = new BookPos(iBookFile);
 							bookPos[iBookFile][ipos].size = size;
-							bookPos[iBookFile][ipos].hash = (ulong)(abin[idx] | (ulong)abin[idx + 1] << 8 | (ulong)abin[idx + 2] << 16 | (ulong)abin[idx + 3] << 24 | (ulong)abin[idx + 4] << 32 | (ulong)abin[idx + 5] << 40 | (ulong)abin[idx + 6] << 48 | (ulong)abin[idx + 7] << 56);
+							bookPos[iBookFile][ipos].hash = abin[idx] | (ulong)abin[idx + 1] << 8 | (ulong)abin[idx + 2] << 16 | (ulong)abin[idx + 3] << 24 | (ulong)abin[idx + 4] << 32 | (ulong)abin[idx + 5] << 40 | (ulong)abin[idx + 6] << 48 | (ulong)abin[idx + 7] << 56;
 							idx += 8;
 
 							int nn = (size - 9) / 4;

@@ -5,11 +5,10 @@ using System.Windows.Forms;
 
 namespace MyBona {
 	public partial class frmMyBona : Form {
-		// 盤と駒台の配列長、定跡の最大手数、矢印の色数、盤の余白、定跡のセクション数、最大手数
+		// 盤と駒台の配列長、定跡の最大手数、盤の余白、定跡のセクション数、最大手数
 		const int BANSIZE = 82;
 		const int DAISIZE = 48;
 		const int MAXDBMOVE = 32;
-		const int MAXCOM = 10;
 		const int banMargin = 15;
 		const int NUM_SECTION = 0x4000;
 		const int MAXTESU = 1000;
