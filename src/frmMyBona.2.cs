@@ -130,8 +130,8 @@ namespace MyBona
                 {
                     if (!USI.sfen2pos(bookPos[iBookFile][i].sfen, ref bookPos[iBookFile][i].ban, ref bookPos[iBookFile][i].dai, ref bookPos[iBookFile][i].sente))
                     { throw new Exception(path + "の" + (i + 2) + "行目が正しくありません"); }
-                    int bookMove = bookPos[iBookFile][i].umove.Length;
-                    for (int j = 0; j < bookMove; j++)
+                    int nmove = bookPos[iBookFile][i].umove.Length;
+                    for (int j = 0; j < nmove; j++)
                     {
                         int turn = bookPos[iBookFile][i].sente ? 0 : 1;
                         int fromsuji;
@@ -321,15 +321,15 @@ namespace MyBona
         {
             try
             {
-                int[] Ban = new int[BANSIZE];
-                int[] Dai = new int[DAISIZE];
+                int[] jban = new int[BANSIZE];
+                int[] jbadai = new int[DAISIZE];
                 // Copies the current ply's board and hands into the layout that isSamePosition
                 // compares. The two sides' hand counts start at index 17 and index 33.
-                for (int i = 0; i < Ban.Length; i++)  { Ban[i] = this.Ban[Tesu, i]; }
+                for (int i = 0; i < jban.Length; i++)  { jban[i] = Ban[Tesu, i]; }
                 for (int i = 0; i < 7; i++)
                 {
-                    Dai[17 + i] = Hand[Tesu, 0, i];
-                    Dai[33 + i] = Hand[Tesu, 1, i];
+                    jbadai[17 + i] = Hand[Tesu, 0, i];
+                    jbadai[33 + i] = Hand[Tesu, 1, i];
                 }
                 bool sente = Sente();
 
@@ -345,7 +345,7 @@ namespace MyBona
                 // 登録済みの局面をスキャン
                 for (int i = 0; i < bookPos_num[iBookFile]; i++)
                 {
-                    if (Tool.isSamePosition(Ban, Dai, sente, bookPos[iBookFile][i].ban, bookPos[iBookFile][i].dai, bookPos[iBookFile][i].sente))
+                    if (Tool.isSamePosition(jban, jbadai, sente, bookPos[iBookFile][i].ban, bookPos[iBookFile][i].dai, bookPos[iBookFile][i].sente))
                     {
                         numDBmove = bookPos[iBookFile][i].ymove.Length;
                         for (int i2 = 0; i2 < numDBmove; i2++)
@@ -461,18 +461,15 @@ namespace MyBona
         /// </summary>
         private void bookmove2move(int book_move, int turn, bool flipped, out int from, out int to, out bool promote)
         {
-            from = to = 0;
-            promote = false;
-
             to = book_move & 0x7F;
             from = (book_move >> 7) & 0x7F;
-            promote = ((book_move & 0x4000) == 0) ? false : true;
+            promote = (book_move & 0x4000) != 0;
 
             int to_dan_index = to / 9;
             int to_suji_index = to % 9;
             int from_dan_index;
             int from_suji_index;
-            if (!(from >= 81))
+            if (from < 81)
             {
                 from_dan_index = from / 9;
                 from_suji_index = from % 9;
@@ -488,7 +485,7 @@ namespace MyBona
             {
                 to_dan_index = 8 - to_dan_index;
                 to_suji_index = 8 - to_suji_index;
-                if (!(from >= 81))
+                if (from < 81)
                 {
                     from_dan_index = 8 - from_dan_index;
                     from_suji_index = 8 - from_suji_index;
@@ -497,7 +494,7 @@ namespace MyBona
             if (flipped)
             {
                 to_suji_index = 8 - to_suji_index;
-                if (!(from >= 81))  { from_suji_index = 8 - from_suji_index; }
+                if (from < 81)  { from_suji_index = 8 - from_suji_index; }
             }
 
             int to_suji_2 = 9 - to_suji_index;
@@ -505,7 +502,7 @@ namespace MyBona
             // Converts to the program's square number (suji-1)*9+dan. For example, book square 0
             // (dan index 0, suji index 0) becomes suji 9, dan 1, which is 73.
             to = ((to_suji_2 - 1) * 9) + to_dan_2;
-            if (!(from >= 81))
+            if (from < 81)
             {
                 int from_suji_2 = 9 - from_suji_index;
                 int from_dan_2 = from_dan_index + 1;
@@ -550,9 +547,9 @@ namespace MyBona
 
             // Column 3 is the value shown and edited in the dialog. Column 2 is the stored
             // frequency used for rescaling below.
-            dlg.nudFreq.Value = (decimal)aryDBmove[iDBmove, 3];
+            dlg.nudFreq.Value = aryDBmove[iDBmove, 3];
             dlg.nudFreq.Select(0, 3);
-            int maxFreqOld = (int)aryDBmove[iDBmove, 2];
+            int maxFreqOld = aryDBmove[iDBmove, 2];
             int freq = (int)dlg.nudFreq.Value;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
