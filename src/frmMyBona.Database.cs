@@ -405,16 +405,16 @@ namespace MyBona
 		}
 
 		int getArrowNumber(int x, int y) {
-			int kid = -1;
+			int idx = -1;
 			for (int i = 0; i < numDBmove; i++) {
 				// A click selects the first arrow whose number lies within banMargin of it,
 				// measured as city-block distance.
 				if (Math.Abs(x - aryDBmove[i, 5]) + Math.Abs(y - aryDBmove[i, 6]) < banMargin) {
-					kid = i;
+					idx = i;
 					break;
 				}
 			}
-			return kid;
+			return idx;
 		}
 		
 		void nextDBmove(int x, int y, int id) {
